@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class cameraZoomTrigger : MonoBehaviour {
+
+	public GameObject cam;
+	public float lastSize;
+	/// <summary>
+	/// Only the object tagged Commander starts the zoom; later entries just set endSize again.
+	/// </summary>
+	private void OnTriggerEnter(Collider other){
+		if (other.tag == "Commander") {
+			cam.GetComponent<cameraZoom> ().endSize = lastSize;
+			cam.GetComponent<cameraZoom> ().isZooming = true;
+		}
+	}
+}

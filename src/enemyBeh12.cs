@@ -1,0 +1,53 @@
+using System.Collections;
+
+using System.Collections.Generic;
+
+using UnityEngine;
+
+public class enemyBeh12 : MonoBehaviour
+{
+    enemyShoot eShoot;
+   unitWalk uWalk;
+     bool keaf = true;
+    void OnTriggerEnter(Collider other){
+    
+     // keaf makes only the first Unit contact start the schedule.
+     if(other.tag == "Unit" && keaf){
+             keaf=false;
+        Roll();
+     }
+ 
+    }
+
+    void Start()
+    {
+         eShoot = GetComponent<enemyShoot>();
+        uWalk = GetComponent<unitWalk>();
+    }
+    void Roll(){
+        int rand = Random.Range(0,1);
+        print(rand);
+        // Both branches start the same Walker schedule.
+        switch(rand)
+        {
+            case 0:
+                StartCoroutine(Walker());
+            break;
+            
+              case 1:
+                StartCoroutine(Walker());
+          break;
+        }
+    }
+/// <summary>
+/// Three volleys, at 1, 9 and 17 seconds after the trigger.
+/// </summary>
+IEnumerator Walker(){
+        yield return new WaitForSeconds(1);
+        eShoot.Shooting();
+        yield return new WaitForSeconds(8);
+        eShoot.Shooting();
+        yield return new WaitForSeconds(8);
+        eShoot.Shooting();
+    }
+}

@@ -1,0 +1,49 @@
+using UnityEngine;
+using UnityEngine.AI;
+
+public class enemyEnd : MonoBehaviour {
+
+	private NavMeshAgent nav;
+	private enemyHealth uHeal;
+	private ParticleSystem ps;
+	private Rigidbody rg;
+	private float timer;
+	private bool ones = true;
+
+	void Start () {
+		uHeal = GetComponent<enemyHealth>();
+		nav = GetComponent<NavMeshAgent>();
+		ps = GetComponentInChildren<ParticleSystem> ();
+		rg = GetComponent<Rigidbody> ();
+	}
+
+	/// <summary>
+	/// Each frame while dead, the object is held in place, muted and disabled, and it is removed
+	/// after five seconds.
+	/// </summary>
+	void Update () {
+		if (uHeal.currentHealth <= 0) {
+			timer += Time.deltaTime;
+			AudioSource esAu = GetComponent<AudioSource> ();
+			esAu.volume = 0;
+			Vector3 thisPoint = transform.position;
+			nav.SetDestination (thisPoint);
+			unitWalk cW1 = GetComponent<unitWalk>();
+			cW1.en = false;
+			enemyShoot cW2 = GetComponent<enemyShoot>();
+			cW2.en = false;
+			unitMelee cW3 = GetComponent<unitMelee>();
+			cW3.en = false;
+			ps.enableEmission = false;
+			if (ones == true) {
+				ones = false;
+				// A zero radius and height keep other agents from being pushed by the dead body.
+				nav.radius = 0f;
+				nav.height = 0;
+			}
+			if (timer >= 5f) {
+				Destroy (gameObject);
+			}
+		}
+	}
+}

@@ -1,0 +1,29 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class popupContorl : MonoBehaviour {
+
+	public void PressNe(){
+		StartCoroutine (Waiter ());
+	}
+
+	/// <summary>
+	/// Five seconds after PressNe this object's renderer is toggled, and five seconds later pin
+	/// toggles another one.
+	/// </summary>
+	IEnumerator Waiter(){
+		yield return new WaitForSeconds (5f);
+		MeshRenderer meRen = GetComponent<MeshRenderer>();
+		meRen.enabled = !meRen.enabled;	
+		StartCoroutine (pin());
+	}
+
+	IEnumerator pin(){
+		yield return new WaitForSeconds (5f);
+		// GetComponentInChildren also searches this object, so if it has its own MeshRenderer this
+		// finds it first.
+		MeshRenderer mRen = GetComponentInChildren<MeshRenderer>();
+		mRen.enabled = !mRen.enabled;
+	}
+}

@@ -1,0 +1,32 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class scriptus : MonoBehaviour
+{
+    enemyShoot eSE;
+    public float delay;
+    // Start is called before the first frame update
+    void Start()
+    {
+        eSE = GetComponent<enemyShoot>();
+        StartCoroutine(Wiater());
+    }
+
+    /// <summary>
+    /// Five shots, the first after delay and then every 6 seconds. For example, delay 3 gives 3, 9,
+    /// 15, 21 and 27.
+    /// </summary>
+    IEnumerator Wiater(){
+        yield return new WaitForSeconds(delay);
+        eSE.Shooting();
+        yield return new WaitForSeconds(6);
+        eSE.Shooting();
+        yield return new WaitForSeconds(6);
+        eSE.Shooting();
+        yield return new WaitForSeconds(6);
+        eSE.Shooting();
+        yield return new WaitForSeconds(6);
+        eSE.Shooting();
+    }
+}

@@ -1,0 +1,45 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class whilePlay : MonoBehaviour
+{
+    public AudioClip Clip;
+    public AudioSource Audio;
+    private bool counter;
+    public float maxTime;
+
+    private void OnTriggerEnter(Collider other)
+    {
+        if (other.tag == "Player")
+        {
+            // Re-entering before the old loop sees counter false starts a second loop alongside
+            // it.
+            counter = true;
+            StartCoroutine(KT());
+        }
+    }
+
+    private void OnTriggerExit(Collider other)
+    {
+        if (other.tag == "Player")
+        {
+            counter = false;
+        }
+    }
+
+    /// <summary>
+    /// Replays Clip every 5s while the player stays in the trigger; leaving stops it after the
+    /// current wait.
+    /// </summary>
+    IEnumerator KT()
+    {
+        while (counter)
+        {
+            Audio.clip = Clip;
+            Audio.Play();
+            yield return new WaitForSeconds(5f);
+        }
+        yield return null;
+    }
+}
