@@ -1,6 +1,8 @@
 using System;
 using UnityEngine;
 using UnityEngine.AI;
+using UnityEngine.UI;
+using System.Globalization;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -78,6 +80,56 @@ public abstract class Play
             Host.Press((KeyCode)Enum.Parse(typeof(KeyCode), key.ToString()));
             Host.Run(gap);
         }
+    }
+
+    // A trigger box four wide with the given scripts.
+    protected static GameObject Box(float x, float z, params Type[] parts)
+    {
+        GameObject o = Make("Untagged", x, z, typeof(BoxCollider));
+        Of<BoxCollider>(o).isTrigger = true;
+        Of<BoxCollider>(o).size = new Vector3(4, 2, 4);
+        Add(o, parts);
+        return o;
+    }
+
+    // A UI button whose script listens to it.
+    protected static Button Clickable<T>(GameObject parent = null)
+    {
+        GameObject o = Make("Untagged", 0, 0, typeof(Button), typeof(T));
+        typeof(T).GetField("button").SetValue(Of<T>(o), Of<Button>(o));
+        if (parent != null)
+            o.transform.SetParent(parent.transform);
+        return Of<Button>(o);
+    }
+
+    /// <summary>
+    /// Runs the given time and lists when each action of o began, in seconds from now: W a walk,
+    /// C a charge, S a shot, read off the animator.
+    /// </summary>
+    protected static string Schedule(GameObject o, float seconds)
+    {
+        string[] flags = { "IsWalking", "IsRunning", "IsShooting" };
+        float[] lead = { 2, 1, 0 };
+        bool[] was = new bool[3];
+        string seen = "";
+        float start = Time.time;
+        for (int frame = 0; frame < seconds * 50; frame++)
+        {
+            Host.Frame();
+            for (int i = 0; i < 3; i++)
+            {
+                bool on = Of<Animator>(o).GetBool(flags[i]);
+                if (on && !was[i])
+                    seen += " " + "WCS"[i] + Math.Round(Time.time - start - lead[i], 1).ToString(CultureInfo.InvariantCulture);
+                was[i] = on;
+            }
+        }
+        return seen.Trim();
+    }
+
+    protected static object Of(GameObject o, Type part)
+    {
+        return typeof(GameObject).GetMethod("GetComponent").MakeGenericMethod(part).Invoke(o, null);
     }
 
     protected static T Of<T>(GameObject o)

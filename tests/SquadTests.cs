@@ -65,12 +65,14 @@ public class SquadTests : Play
         GameObject u = Unit();
         Of<unitMelee>(u).max = 1;
         Host.Frame();
+        string walked = "";
         foreach (string combo in new[] { "DWSA", "DWSA", "AWSD", "AWSD", "DWSA" })
         {
             Keys(combo);
             Host.Run(9f);
+            walked += System.Math.Round(u.transform.position.z) + " ";
         }
-        Assert.Equal(9, u.transform.position.z, 2);
+        Assert.Equal("3 3 6 6 9 ", walked);
 
         Keys("SDWA");
         Host.Run(4.5f);
