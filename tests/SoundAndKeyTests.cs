@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.AI;
 using Xunit;
 
-public class SoundTests : Play
+public class SoundAndKeyTests : Play
 {
     [Fact]
     public void KeysSoundUnlessMutedAndVoicesPlayForTheirTriggers()
