@@ -89,7 +89,7 @@ public class LevelTests : Play
         GameObject squad = null, unit = null, panel = null, pause = null, end = null, ui = null;
         Button go = null, resume = null, restart = null;
         AudioListener listener = null;
-        Host.AddScene("Level3", () =>
+        Host.AddScene("Level", () =>
         {
             squad = Make("Untagged", 0, 0);
             unit = Unit();
@@ -116,10 +116,10 @@ public class LevelTests : Play
             end.GetComponent<levelLoaderScript>().oneshot = true;
         });
         PlayerPrefs.DeleteAll();
-        SceneManager.LoadScene("Level3");
+        SceneManager.LoadScene("Level");
         Host.Run(0.1f);
         Assert.Equal(0, Time.timeScale);
-        Assert.Equal("Level3", PlayerPrefs.GetString("lastLVL"));
+        Assert.Equal("Level", PlayerPrefs.GetString("lastLVL"));
         go.onClick.Invoke();
         Assert.True(squad.activeSelf && !panel.activeSelf && Time.timeScale == 1);
 
