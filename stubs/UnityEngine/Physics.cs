@@ -27,8 +27,10 @@ namespace UnityEngine
             hitInfo = new RaycastHit();
             foreach (Collider c in Host.Live<Collider>())
             {
+                if (!c.enabled || (layerMask & (1 << c.gameObject.layer)) == 0)
+                    continue;
                 float distance = c.Entry(ray);
-                if (c.enabled && (layerMask & (1 << c.gameObject.layer)) != 0 && distance >= 0 && distance <= maxDistance)
+                if (distance >= 0 && distance <= maxDistance)
                 {
                     maxDistance = distance;
                     hitInfo.collider = c;
