@@ -53,11 +53,12 @@ public class DECORaction : MonoBehaviour
     }
     void One() {
         
-        // Nothing leaves the list, so every object that ever entered takes 300 damage.
+        // Nothing leaves the list, so every object that ever entered takes 300 damage. One hits
+        // those with unitHealth, Two those with enemyHealth.
         foreach(GameObject i in ObjectsInRange){
            int druh = 300;
             unitHealth unit = i.GetComponent<unitHealth>();
-           unit.TakeDamage(druh);
+           if(unit != null) unit.TakeDamage(druh);
         }
         
     }
@@ -66,7 +67,7 @@ public class DECORaction : MonoBehaviour
         foreach(GameObject i in ObjectsInRange){
            int druh = 300;
             enemyHealth unit = i.GetComponent<enemyHealth>();
-           unit.TakeDamage(druh);
+           if(unit != null) unit.TakeDamage(druh);
         }
         
     }

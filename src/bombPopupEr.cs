@@ -52,11 +52,11 @@ public class bombPopupEr : MonoBehaviour
         Audio.clip = explosionClip;
          Audio.Play();
          StartCoroutine(Camera.main.GetComponent<cameraShake>().Shake(shakeDuration, magnitudeLevel));
-     // Every object in range is read as enemyHealth, so Unit-tagged objects need that component
-     // too.
+     // Each object in range takes dmg through the health it carries: enemyHealth, else unitHealth.
      foreach(GameObject i in ObjectsInRange){
            enemyHealth unit = i.GetComponent<enemyHealth>();
-           unit.TakeDamage(dmg);
+           if(unit != null) unit.TakeDamage(dmg);
+           else i.GetComponent<unitHealth>().TakeDamage(dmg);
         }
         
      }

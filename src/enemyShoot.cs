@@ -45,7 +45,7 @@ public class enemyShoot : MonoBehaviour {
 		float minimalDistance = Mathf.Infinity;
 		Vector3 startPos = transform.position;
 		// Aims at the nearest object tagged Unit. If none exist, enemyMinimal stays null and the
-		// distance check fails.
+		// enemy keeps its facing.
 		GameObject[] enemies = GameObject.FindGameObjectsWithTag ("Unit");
 		foreach (GameObject target in enemies) {
 			float enemyD = Vector3.Distance (startPos, target.transform.position);
@@ -55,7 +55,7 @@ public class enemyShoot : MonoBehaviour {
 			}
 		}
 		// Only turns to face targets closer than 200 units; otherwise it fires straight ahead.
-		if (Vector3.Distance(transform.position,enemyMinimal.position) < 200) {
+		if (enemyMinimal != null && Vector3.Distance(transform.position,enemyMinimal.position) < 200) {
 			transform.LookAt (enemyMinimal);
 		}
 

@@ -22,7 +22,7 @@ public class hiddenMine_popup : MonoBehaviour
     void OnTriggerEnter(Collider other) 
     {
         // enact is cleared only when a fuse ends, so each Unit entering before then starts its own
-        // fuse and Kill.
+        // fuse, but only the first fuse to end runs Kill.
         if(other.tag == "Unit" && enact){
            ObjectsInRange.Add(other.gameObject);
            Kostil();
@@ -48,6 +48,7 @@ public class hiddenMine_popup : MonoBehaviour
     IEnumerator Waiter(){
        // numb is read when the fuse starts, so changing it later does not alter a running fuse.
        yield return new WaitForSeconds(numb);
+       if(!enact) yield break;
        enact = false;
          Kill();
        }

@@ -40,7 +40,7 @@ public class BlastTests : Play
     {
         Make("MainCamera", 0, -10, typeof(Camera), typeof(cameraShake));
         GameObject er = Bomb(0, typeof(bombPopupEr)), area = Bomb(10, typeof(TRIGGER_BOMBUE)), decor = Box(20, 0, typeof(DECORaction)), pushka = Box(30, 0, typeof(PUSHKA));
-        GameObject e1 = Enemy(0, 0), e2 = Enemy(10, 0), u = Unit(20, 0), deco = Make("Untagged", 0, 0), crater = Make("Untagged", 0, 0, typeof(MeshRenderer)), fire = Make("Untagged", 0, 0, typeof(ParticleSystem));
+        GameObject e1 = Enemy(0, 0), e2 = Enemy(10, 0), u = Unit(20, 0), eu = Unit(0, 1), ue = Enemy(20, 1), deco = Make("Untagged", 0, 0), crater = Make("Untagged", 0, 0, typeof(MeshRenderer)), fire = Make("Untagged", 0, 0, typeof(ParticleSystem));
         Of<MeshRenderer>(crater).enabled = false;
         Of<DECORaction>(decor).decs = new[] { deco };
         Of<DECORaction>(decor).crters = new[] { crater };
@@ -50,6 +50,7 @@ public class BlastTests : Play
         Assert.False(Of<ParticleSystem>(fire).isPlaying);
         Host.Run(0.2f);
         Assert.True(Of<enemyHealth>(e1).currentHealth == -285 && Of<enemyHealth>(e2).currentHealth == -285 && Of<unitHealth>(u).currentHealth == -285);
+        Assert.True(Of<unitHealth>(eu).currentHealth == -285 && Of<enemyHealth>(ue).currentHealth == -285);
         Assert.False(Of<MeshRenderer>(er).enabled || Of<MeshRenderer>(area).enabled || deco.activeInHierarchy);
         Assert.True(Of<MeshRenderer>(crater).enabled && Of<ParticleSystem>(fire).isPlaying);
 
@@ -88,8 +89,10 @@ public class BlastTests : Play
     public void MinesGoOffOnceOnTheirFuseAndHitTheUnitsInside()
     {
         GameObject walking = Mine(0, typeof(landmineAction), typeof(landmineHealth)), hidden = Mine(10, typeof(hiddenMine_popup), typeof(hiddenMine_main));
-        GameObject u = Unit(0, 0), v = Unit(10, 0), late = Unit(0, -9);
-        Host.Run(0.9f);
+        GameObject u = Unit(0, 0), v = Unit(10, 0), late = Unit(0, -9), second = Unit(10, -9);
+        Host.Run(0.2f);
+        second.transform.position = hidden.transform.position;
+        Host.Run(0.7f);
         Assert.Equal("Enemy", walking.tag);
         Assert.Equal("Enemy", hidden.tag);
         Host.Run(0.2f);
@@ -100,10 +103,11 @@ public class BlastTests : Play
         }
         Assert.True(Of<landmineAction>(walking).MeR.enabled && Of<hiddenMine_popup>(hidden).popup[0].enabled);
         Assert.False(Of<hiddenMine_popup>(hidden).destr[0].activeInHierarchy);
-        Assert.True(u.tag == "Dead" && v.tag == "Dead");
+        Assert.True(u.tag == "Dead" && v.tag == "Dead" && second.tag == "Dead");
         late.transform.position = walking.transform.position;
         Host.Run(2f);
-        Assert.False(Of<MeshRenderer>(walking).enabled);
+        Assert.False(Of<MeshRenderer>(walking).enabled || Of<MeshRenderer>(hidden).enabled || Of<UnityEngine.AI.NavMeshAgent>(hidden).enabled);
+        Assert.True(Of<hiddenMine_popup>(hidden).popup[0].enabled);
         Assert.Equal(15, Of<unitHealth>(late).currentHealth);
     }
 

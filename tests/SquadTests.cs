@@ -9,8 +9,8 @@ public class SquadTests : Play
     public void UnitWalksShootsAndChargesOnItsCombos()
     {
         GameObject u = Unit(), e = Enemy(1, 10);
-        Host.Frame();
-        Keys("DWSA");
+        Host.Run(0.5f);
+        Keys("DWSA"); // its first key lands on the frame where the combo timer resets
         Host.Run(1.8f);
         Assert.Equal(0, u.transform.position.z);
         Host.Run(0.4f);
@@ -185,5 +185,12 @@ public class SquadTests : Play
         Of<enemyShoot>(e).Shooting();
         Host.Run(3f);
         Assert.InRange(Of<unitHealth>(near).currentHealth, 84, 86);
+
+        Of<unitHealth>(near).TakeDamage(100);
+        Of<unitHealth>(far).TakeDamage(15);
+        Of<enemyShoot>(e).en = true;
+        Of<enemyShoot>(e).Shooting();
+        Host.Run(3.1f);
+        Assert.True(Of<enemyShoot>(e).shootComplete && !Of<Animator>(e).GetBool("IsShooting"));
     }
 }

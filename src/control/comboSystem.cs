@@ -38,12 +38,11 @@ namespace control{
         public bool check(){
 
 
-            // This reset also restarts the timer, so after a long pause the first key of a combo
-            // is always accepted.
+            // This reset also restarts the timer and goes on to read this frame's key, so after a
+            // long pause the first key of a combo is always accepted.
             if(Time.time > lastKeyPressTime + inBetweenTime){
                 index = 0;
                 lastKeyPressTime = Time.time;
-                return false;
             }
             if(index < keys.Length){
                 // A wrong key does not reset the index; only the timeout does.

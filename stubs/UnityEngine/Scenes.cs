@@ -38,7 +38,7 @@ namespace UnityEngine
     /// </summary>
     public static class PlayerPrefs
     {
-        static string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "UnityStandIn", "PlayerPrefs.txt");
+        static string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "UnityStandIn", "PlayerPrefs.txt");
 
         public static bool HasKey(string key)
         {
