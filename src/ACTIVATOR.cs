@@ -11,13 +11,14 @@ public class ACTIVATOR : MonoBehaviour
     void OnTriggerEnter(Collider other) 
     {
          // en stays true until the blast, so a unit that enters twice is listed twice and damaged
-         // twice. The bomb is retagged even when realy is false.
+         // twice; only the first entry starts the blast. The bomb is retagged even when realy is
+         // false.
          if(other.tag == "Unit" && en)
          {
              ObjectsInRange.Add(other.gameObject);
               bomb.layer = 2;
             bomb.tag = "Dead";
-          if(realy){
+          if(realy && ObjectsInRange.Count == 1){
             Explode();
               }
    

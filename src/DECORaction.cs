@@ -15,6 +15,7 @@ public class DECORaction : MonoBehaviour
     bool ben;
     public GameObject[] crters;
     public ParticleSystem[] particl;
+    Coroutine one, two;
 
     /// <summary>
     /// ben defaults to false, so craters only appear if this runs first.
@@ -26,17 +27,17 @@ public class DECORaction : MonoBehaviour
     void OnTriggerEnter(Collider other) 
     {
 
-        // enact is cleared only when a waiter finishes, so every entry within that first second
-        // starts its own waiter and blast.
+        // enact is cleared only when a waiter finishes, so every entry within that first second is
+        // listed; the first Unit and the first Enemy each start the one waiter for their kind.
         if(other.tag == "Unit" && enact)
         {
            ObjectsInRange.Add (other.gameObject);
-           StartCoroutine(OneWaiter());
+           if(one == null) one = StartCoroutine(OneWaiter());
         }
           if(other.tag == "Enemy" && enact)
         {
            ObjectsInRange.Add (other.gameObject);
-           StartCoroutine(TwoWaiter());
+           if(two == null) two = StartCoroutine(TwoWaiter());
         }
     }
     IEnumerator OneWaiter(){

@@ -101,7 +101,7 @@ public class baileDeFavela : MonoBehaviour {
 			}
 
 			if (number == 6f) {
-				StopCoroutine (Musical ());
+				yield break;
 			}
 			yield return new WaitForSeconds (5f);
 		}

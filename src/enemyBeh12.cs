@@ -25,7 +25,7 @@ public class enemyBeh12 : MonoBehaviour
         uWalk = GetComponent<unitWalk>();
     }
     void Roll(){
-        int rand = Random.Range(0,1);
+        int rand = Random.Range(0,2);
         print(rand);
         // Both branches start the same Walker schedule.
         switch(rand)

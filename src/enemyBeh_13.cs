@@ -27,7 +27,7 @@ public class enemyBeh_13 : MonoBehaviour
          gameObject.layer = 9;
 
         enitiate = false;
-        int randomia = Random.Range(0,1);
+        int randomia = Random.Range(0,2);
         switch(randomia)
         {
             case 0:

@@ -27,7 +27,7 @@ public class enemyBeh_13_2 : MonoBehaviour
             enitiate = false;
          gameObject.tag = "Enemy";
          gameObject.layer = 9;
-        int randomia = Random.Range(0,1);
+        int randomia = Random.Range(0,2);
         switch(randomia)
         {
             case 0:

@@ -71,9 +71,9 @@ public class hiddenMine_popup : MonoBehaviour
         }
         mR = GetComponent<MeshRenderer>();
          mR.enabled = !mR.enabled;
-         nav.enabled = !nav.enabled;
+         nav.enabled = false;
          CapsuleCollider capsula = GetComponent<CapsuleCollider>();
-         capsula.enabled = !capsula.enabled;
+         capsula.enabled = false;
          gameObject.layer = 2;
         gameObject.tag = "Dead";
          unitWalk uS = GetComponent<unitWalk>();

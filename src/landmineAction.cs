@@ -57,13 +57,13 @@ public class landmineAction : MonoBehaviour
        }
         }
     public void Kill(){
-        nav.enabled = !nav.enabled;
+        nav.enabled = false;
         pS1.Play();
         pS2.Play();
         pS3.Play();
         mR.enabled = !mR.enabled;
         CapsuleCollider capsula = GetComponent<CapsuleCollider>();
-         capsula.enabled = !capsula.enabled;
+         capsula.enabled = false;
          // With layer 2 and the Dead tag, the Unit and Enemy tag checks in these scripts no longer
          // match it.
          gameObject.layer = 2;

@@ -21,9 +21,8 @@ public class popupContorl : MonoBehaviour {
 
 	IEnumerator pin(){
 		yield return new WaitForSeconds (5f);
-		// GetComponentInChildren also searches this object, so if it has its own MeshRenderer this
-		// finds it first.
-		MeshRenderer mRen = GetComponentInChildren<MeshRenderer>();
+		// Searched from the first child, as GetComponentInChildren would find this object's own first.
+		MeshRenderer mRen = transform.GetChild(0).GetComponentInChildren<MeshRenderer>();
 		mRen.enabled = !mRen.enabled;
 	}
 }

@@ -8,15 +8,18 @@ public class whilePlay : MonoBehaviour
     public AudioSource Audio;
     private bool counter;
     public float maxTime;
+    private IEnumerator loop;
 
     private void OnTriggerEnter(Collider other)
     {
         if (other.tag == "Player")
         {
-            // Re-entering before the old loop sees counter false starts a second loop alongside
-            // it.
+            // Re-entering stops the old loop, so only one replays the clip.
             counter = true;
-            StartCoroutine(KT());
+            if (loop != null)
+                StopCoroutine(loop);
+            loop = KT();
+            StartCoroutine(loop);
         }
     }
 

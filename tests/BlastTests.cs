@@ -40,8 +40,9 @@ public class BlastTests : Play
     {
         Make("MainCamera", 0, -10, typeof(Camera), typeof(cameraShake));
         GameObject er = Bomb(0, typeof(bombPopupEr)), area = Bomb(10, typeof(TRIGGER_BOMBUE)), decor = Box(20, 0, typeof(DECORaction)), pushka = Box(30, 0, typeof(PUSHKA));
-        GameObject e1 = Enemy(0, 0), e2 = Enemy(10, 0), u = Unit(20, 0), eu = Unit(0, 1), ue = Enemy(20, 1), deco = Make("Untagged", 0, 0), crater = Make("Untagged", 0, 0, typeof(MeshRenderer)), fire = Make("Untagged", 0, 0, typeof(ParticleSystem));
+        GameObject e1 = Enemy(0, 0), e2 = Enemy(10, 0), u = Unit(20, 0), eu = Unit(0, 1), ue = Enemy(20, 1), w = Unit(20, -1), deco = Make("Untagged", 0, 0), crater = Make("Untagged", 0, 0, typeof(MeshRenderer)), fire = Make("Untagged", 0, 0, typeof(ParticleSystem));
         Of<MeshRenderer>(crater).enabled = false;
+        Of<unitHealth>(w).startingHealth = 1000;
         Of<DECORaction>(decor).decs = new[] { deco };
         Of<DECORaction>(decor).crters = new[] { crater };
         Of<DECORaction>(decor).particl = new[] { Of<ParticleSystem>(fire) };
@@ -50,7 +51,7 @@ public class BlastTests : Play
         Assert.False(Of<ParticleSystem>(fire).isPlaying);
         Host.Run(0.2f);
         Assert.True(Of<enemyHealth>(e1).currentHealth == -285 && Of<enemyHealth>(e2).currentHealth == -285 && Of<unitHealth>(u).currentHealth == -285);
-        Assert.True(Of<unitHealth>(eu).currentHealth == -285 && Of<enemyHealth>(ue).currentHealth == -285);
+        Assert.True(Of<unitHealth>(eu).currentHealth == -285 && Of<enemyHealth>(ue).currentHealth == -285 && Of<unitHealth>(w).currentHealth == 700);
         Assert.False(Of<MeshRenderer>(er).enabled || Of<MeshRenderer>(area).enabled || deco.activeInHierarchy);
         Assert.True(Of<MeshRenderer>(crater).enabled && Of<ParticleSystem>(fire).isPlaying);
 

@@ -5,15 +5,19 @@ using Xunit;
 public class EnemyTests : Play
 {
     // Only the first Unit in the trigger starts the schedule; a second one, 3 s later, changes nothing.
+    // Seed 8 rolls the second schedule.
     [Theory]
     [InlineData(typeof(basicBeh_15), "enact", true, "W1 S10 S17 S24 S31")]
     [InlineData(typeof(eliteBeh_15), "en", false, "S4 S8 S12 S16 S20")]
     [InlineData(typeof(enemyBeh12), null, false, "S1 S9 S17")]
     [InlineData(typeof(enemyBeh_13), null, true, "S2 S9 S15")]
     [InlineData(typeof(enemyBeh_13_2), null, true, "W2 W11 W20 W29 S35 S42 S48")]
-    [InlineData(typeof(memeBeh_15), "oneshot", false, "W9 S17 S24 W33 S41 S48")]
-    public void TriggeredEnemiesKeepTheirScheduleAndTurnHostile(Type script, string flag, bool hostile, string schedule)
+    [InlineData(typeof(enemyBeh_13), null, true, "S2 S8 S14", 8)]
+    [InlineData(typeof(enemyBeh_13_2), null, true, "W2 W11 W20 W29 S35 S42 S48 S54", 8)]
+    [InlineData(typeof(memeBeh_15), "oneshot", false, "W9 S17 S24 W33 S41 S48 W57")]
+    public void TriggeredEnemiesKeepTheirScheduleAndTurnHostile(Type script, string flag, bool hostile, string schedule, int seed = 7)
     {
+        UnityEngine.Random.InitState(seed);
         GameObject e = Enemy(0, 0, typeof(BoxCollider), script), first = Unit(1, 0), second = Unit(0, -13);
         e.tag = "Untagged";
         e.layer = 0;
@@ -23,7 +27,7 @@ public class EnemyTests : Play
             script.GetField(flag).SetValue(Of(e, script), true);
         Of<unitHealth>(first).startingHealth = Of<unitHealth>(second).startingHealth = 1000;
         Of<UnityEngine.AI.NavMeshAgent>(second).SetDestination(new Vector3(0, 0, 1));
-        Assert.Equal(schedule, Schedule(e, 50));
+        Assert.Equal(schedule, Schedule(e, 60));
         Assert.Equal(hostile ? "Enemy" : "Untagged", e.tag);
         Assert.Equal(hostile ? 9 : 0, e.layer);
     }
@@ -71,12 +75,13 @@ public class EnemyTests : Play
     public void BomberArmsChargesAndBlowsUpTheUnitsThatReachedIt()
     {
         GameObject bomb = Make("Untagged", 0, 20), bomber = Enemy(0, 10, typeof(BoxCollider), typeof(ACTIVATOR), typeof(Exploder), typeof(bomberEND));
-        GameObject alarm = Box(0, 0, typeof(bombTrigger)), u = Unit(0, -9), flash = Child(bomber, typeof(ParticleSystem));
+        GameObject alarm = Box(0, 0, typeof(bombTrigger)), u = Unit(0, -9), v = Unit(0, -9), flash = Child(bomber, typeof(ParticleSystem));
         Of<BoxCollider>(bomber).isTrigger = true;
         Of<bombTrigger>(alarm).bomb = Of<ACTIVATOR>(bomber).bomb = bomb;
         Of<ACTIVATOR>(bomber).realy = Of<Exploder>(bomber).ene = true;
         Of<ACTIVATOR>(bomber).pS = new[] { Of<ParticleSystem>(flash) };
         Of<Exploder>(bomber).nulb = 1;
+        Of<unitHealth>(v).startingHealth = 1000;
         Host.Frame();
         Assert.Equal("Untagged", bomb.tag);
         u.transform.position = new Vector3(0, 0, 0);
@@ -84,7 +89,9 @@ public class EnemyTests : Play
         Assert.True(bomb.tag == "Enemy" && bomb.layer == 9);
 
         u.transform.position = bomber.transform.position;
-        Host.Run(0.2f);
+        Host.Frame();
+        v.transform.position = bomber.transform.position;
+        Host.Run(0.18f);
         Assert.False(Of<ParticleSystem>(flash).isPlaying);
         Host.Run(0.1f);
         Assert.True(Of<ParticleSystem>(flash).isPlaying && bomb.activeInHierarchy);
@@ -92,6 +99,7 @@ public class EnemyTests : Play
         Host.Run(0.25f);
         Assert.False(bomb.activeInHierarchy);
         Assert.Equal(-285, Of<unitHealth>(u).currentHealth);
+        Assert.Equal(700, Of<unitHealth>(v).currentHealth);
     }
 
     [Fact]

@@ -113,6 +113,8 @@ public class TriggerTests : Play
     {
         GameObject popup = Make("Untagged", 0, 0, typeof(MeshRenderer), typeof(popupContorl), typeof(Button));
         Of<Button>(popup).onClick.AddListener(Of<popupContorl>(popup).PressNe);
+        MeshRenderer under = Child(popup, typeof(MeshRenderer)).GetComponent<MeshRenderer>();
+        under.enabled = false;
         Host.Frame();
         Of<Button>(popup).onClick.Invoke();
         Host.Run(4.9f);
@@ -120,7 +122,7 @@ public class TriggerTests : Play
         Host.Run(0.2f);
         Assert.False(Of<MeshRenderer>(popup).enabled);
         Host.Run(5f);
-        Assert.True(Of<MeshRenderer>(popup).enabled);
+        Assert.True(under.enabled && !Of<MeshRenderer>(popup).enabled);
         Assert.Equal("S20 S42", Schedule(Make("Untagged", 0, 0, typeof(Animator), typeof(decorActings)), 45));
     }
 }

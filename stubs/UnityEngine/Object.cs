@@ -132,6 +132,11 @@ namespace UnityEngine
 
         public Vector3 forward { get { return rotation * Vector3.forward; } }
 
+        public Transform GetChild(int index)
+        {
+            return children[index];
+        }
+
         // The world position and rotation stay as they were.
         public void SetParent(Transform newParent)
         {
