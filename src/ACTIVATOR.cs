@@ -26,13 +26,13 @@ public class ACTIVATOR : MonoBehaviour
     }
 
     void Explode(){
-            StartCoroutine(Wiater());
+            StartCoroutine(Waiter());
     }
     /// <summary>
     /// Particles start at 0.25 s. At 0.5 s the bomb is destroyed and everyone listed takes 300,
     /// even units that have left.
     /// </summary>
-    IEnumerator Wiater(){
+    IEnumerator Waiter(){
          yield return new WaitForSeconds(0.25f);
             foreach(ParticleSystem i in pS){
                     i.Play();

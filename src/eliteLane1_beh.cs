@@ -10,13 +10,13 @@ public class eliteLane1_beh : MonoBehaviour
     {
         uW = GetComponent<unitWalk>();
         eS = GetComponent<enemyShoot>();
-        StartCoroutine(Wiater());
+        StartCoroutine(Waiter());
     }
     /// <summary>
     /// Starts at Start, not on a trigger. It walks at 2, 10.5 and 19 seconds, then shoots at 28,
     /// 35, 42, 49 and 56.
     /// </summary>
-    IEnumerator Wiater(){
+    IEnumerator Waiter(){
        yield return new WaitForSeconds(2);
         uW.Walking();
        yield return new WaitForSeconds(8.5f);

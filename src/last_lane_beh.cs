@@ -15,9 +15,9 @@ public class last_lane_beh : MonoBehaviour
         uW = GetComponent<unitWalk>();
         eS = GetComponent<enemyShoot>();
         uM = GetComponent<unitMelee>();
-        StartCoroutine(Wiater());
+        StartCoroutine(Waiter());
     }
-   IEnumerator Wiater(){
+   IEnumerator Waiter(){
        // arch is read once, when Start runs. Any value other than 1 takes the second schedule.
        if(arch==1){
        // Walks at 2, 10 and 18 seconds, then shoots at 27, 44 and 53.

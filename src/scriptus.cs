@@ -10,14 +10,14 @@ public class scriptus : MonoBehaviour
     void Start()
     {
         eSE = GetComponent<enemyShoot>();
-        StartCoroutine(Wiater());
+        StartCoroutine(Waiter());
     }
 
     /// <summary>
     /// Five shots, the first after delay and then every 6 seconds. For example, delay 3 gives 3, 9,
     /// 15, 21 and 27.
     /// </summary>
-    IEnumerator Wiater(){
+    IEnumerator Waiter(){
         yield return new WaitForSeconds(delay);
         eSE.Shooting();
         yield return new WaitForSeconds(6);

@@ -12,12 +12,12 @@ public class secondLane_beh : MonoBehaviour
     {
         uW = GetComponent<unitWalk>();
         eS = GetComponent<enemyShoot>();
-        StartCoroutine(Wiater());
+        StartCoroutine(Waiter());
     }
     /// <summary>
     /// Walks at 4, 12 and 20 seconds, then shoots every 9 seconds: at 29, 38, 47, 56 and 65.
     /// </summary>
-    IEnumerator Wiater(){
+    IEnumerator Waiter(){
        yield return new WaitForSeconds(4);
         uW.Walking();
        yield return new WaitForSeconds(8);

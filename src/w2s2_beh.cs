@@ -14,14 +14,14 @@ public class w2s2_beh : MonoBehaviour
         uW = GetComponent<unitWalk>();
         eS = GetComponent<enemyShoot>();
         uM = GetComponent<unitMelee>();
-        StartCoroutine(Wiater());
+        StartCoroutine(Waiter());
     }
 
     /// <summary>
     /// Timed pattern from Start: charge at 2s, then five shots, the first at 11s and the rest 7s
     /// apart (11, 18, 25, 32, 39).
     /// </summary>
-    IEnumerator Wiater()
+    IEnumerator Waiter()
     {
         // All waits are scaled time, so pausing with timeScale 0 holds the pattern too.
         yield return new WaitForSeconds(2f);

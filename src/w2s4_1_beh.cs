@@ -14,13 +14,13 @@ public class w2s4_1_beh : MonoBehaviour
         uW = GetComponent<unitWalk>();
         eS = GetComponent<enemyShoot>();
         uM = GetComponent<unitMelee>();
-        StartCoroutine(Wiater());
+        StartCoroutine(Waiter());
     }
 
     /// <summary>
     /// Timed pattern: charge at 2s, walk at 6s, then shots at 15, 24 and 33 seconds after Start.
     /// </summary>
-    IEnumerator Wiater()
+    IEnumerator Waiter()
     {
         yield return new WaitForSeconds(2f);
         uM.Charge();

@@ -14,14 +14,14 @@ public class w2s4_beh : MonoBehaviour
         uW = GetComponent<unitWalk>();
         eS = GetComponent<enemyShoot>();
         uM = GetComponent<unitMelee>();
-        StartCoroutine(Wiater());
+        StartCoroutine(Waiter());
     }
 
     /// <summary>
     /// Timed pattern: charge at 2s, shot at 6s, walk at 13s, then shots at 22 and 31 seconds after
     /// Start.
     /// </summary>
-    IEnumerator Wiater()
+    IEnumerator Waiter()
     {
         yield return new WaitForSeconds(2f);
         uM.Charge();

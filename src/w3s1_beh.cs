@@ -14,14 +14,14 @@ public class w3s1_beh : MonoBehaviour
         uW = GetComponent<unitWalk>();
         eS = GetComponent<enemyShoot>();
         uM = GetComponent<unitMelee>();
-        StartCoroutine(Wiater());
+        StartCoroutine(Waiter());
     }
 
     /// <summary>
     /// Timed pattern: charge at 6s, then five shots, the first at 12s and the rest 7s apart (12,
     /// 19, 26, 33, 40).
     /// </summary>
-    IEnumerator Wiater()
+    IEnumerator Waiter()
     {
         yield return new WaitForSeconds(6f);
         uM.Charge();
