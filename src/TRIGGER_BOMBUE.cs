@@ -11,7 +11,7 @@ public class TRIGGER_BOMBUE : MonoBehaviour
     MeshRenderer mRender;
     ParticleSystem pSystem;
     public int dmg = 300;
-    bool dobe = false;
+    bool fuseLit = false;
     public float timeDoPonto = 1f;
     List<GameObject> ObjectsInRange = new List<GameObject>();
     // Start is called before the first frame update
@@ -43,10 +43,10 @@ public class TRIGGER_BOMBUE : MonoBehaviour
 
     IEnumerator Waiter()
     {
-        // The dobe flag makes the bomb go off only once, however many enemies enter.
-        if(!dobe)
+        // The fuseLit flag makes the bomb go off only once, however many enemies enter.
+        if(!fuseLit)
         {
-            dobe = true;
+            fuseLit = true;
             yield return new WaitForSeconds(timeDoPonto);
             pSystem.Play();
             // This toggles rather than hides, so calling it a second time would show the mesh

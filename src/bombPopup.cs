@@ -17,7 +17,7 @@ public class bombPopup : MonoBehaviour
     public float shakeDuration;
     public float magnitudeLevel = 0.025f;
     public float timeDoPonto = 1f; 
-    private bool dobe;
+    private bool fuseLit;
     // Start is called before the first frame update
     void Start()
     {
@@ -41,12 +41,12 @@ public class bombPopup : MonoBehaviour
     }
 
     /// <summary>
-    /// dobe is never reset, so only the first entry starts the countdown. Later entries only add to
-    /// the damage list.
+    /// fuseLit is never reset, so only the first entry starts the countdown. Later entries only add
+    /// to the damage list.
     /// </summary>
     IEnumerator Waiter(){
-        if(!dobe){
-           dobe = true; 
+        if(!fuseLit){
+           fuseLit = true; 
        yield return new WaitForSeconds(timeDoPonto);
        pSystem.Play();
        // This toggles the mesh, so the mesh must still be visible at this point to end up hidden.

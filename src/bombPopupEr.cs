@@ -14,7 +14,7 @@ public class bombPopupEr : MonoBehaviour
     private ParticleSystem pSystem;
     public AudioClip explosionClip;
     private AudioSource Audio;
-    private bool dobe;
+    private bool fuseLit;
     public float shakeDuration = 1f;
     public float magnitudeLevel = 2f;
      public  float timeDoPonto = 1f;
@@ -39,8 +39,8 @@ public class bombPopupEr : MonoBehaviour
         }
     }
     IEnumerator Waiter(){
-        if(!dobe){
-           dobe = true;
+        if(!fuseLit){
+           fuseLit = true;
        yield return new WaitForSeconds(timeDoPonto);
        pSystem.Play();
        // This toggles the mesh, so it must still be visible here to end up hidden.

@@ -6,30 +6,30 @@ public class hiddenMine_main : MonoBehaviour
   
    hiddenMine_popup HMP;
    
-    private bool DK;
+    private bool armed;
     NavMeshAgent nav;
     void Start()
     {
         eHp = GetComponent<enemyHealth>();
          HMP = GetComponent<hiddenMine_popup>();
-        DK = true;
+        armed = true;
         nav = GetComponent<NavMeshAgent>();
     }
      void Update()
     {
-        if(DK){
-        Kare();
+        if(armed){
+        CheckHealth();
         }
     }
-    void Kare(){
-         // Fires once, only when health drops below zero. numb is set before Kostil because the
+    void CheckHealth(){
+         // Fires once, only when health drops below zero. numb is set before StartFuse because the
          // delay is read when the fuse starts.
          if(eHp.currentHealth < 0)
           {
               nav.enabled = !nav.enabled;
-           DK = false;
+           armed = false;
            HMP.numb = 0.5f;
-           HMP.Kostil();
+           HMP.StartFuse();
          }
    }
 }

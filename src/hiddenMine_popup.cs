@@ -25,7 +25,7 @@ public class hiddenMine_popup : MonoBehaviour
         // fuse, but only the first fuse to end runs Kill.
         if(other.tag == "Unit" && enact){
            ObjectsInRange.Add(other.gameObject);
-           Kostil();
+           StartFuse();
            
         }
     }
@@ -42,7 +42,7 @@ public class hiddenMine_popup : MonoBehaviour
         enact = true;
         nav = GetComponent<NavMeshAgent>();
     }
-    public void Kostil(){
+    public void StartFuse(){
          StartCoroutine(Waiter());
     }
     IEnumerator Waiter(){

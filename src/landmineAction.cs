@@ -15,7 +15,7 @@ public class landmineAction : MonoBehaviour
     public ParticleSystem pS1;
     public ParticleSystem pS2;
     public ParticleSystem pS3;
-    private bool dobe;
+    private bool fuseLit;
     public float timeDoPonto = 1f; 
     public AudioClip explosionClip;
     private AudioSource Audio;
@@ -23,7 +23,7 @@ public class landmineAction : MonoBehaviour
     {
         Audio = GetComponent<AudioSource>();
          mR = GetComponent<MeshRenderer>();
-           dobe = false;
+           fuseLit = false;
            nav = GetComponent<NavMeshAgent>();
     }
      void OnTriggerEnter(Collider other) 
@@ -31,7 +31,7 @@ public class landmineAction : MonoBehaviour
         if(other.tag == "Unit"){
            ObjectsInRange.Add(other.gameObject);
           
-           Kostil();
+           StartFuse();
            
         }
     }
@@ -44,14 +44,14 @@ public class landmineAction : MonoBehaviour
     /// <summary>
     /// Public so that landmineHealth can start the same countdown.
     /// </summary>
-    public void Kostil(){
+    public void StartFuse(){
          StartCoroutine(Waiter());
     }
     IEnumerator Waiter(){
-        // dobe lets only the first call count. A shorter timeDoPonto set after a countdown has
+        // fuseLit lets only the first call count. A shorter timeDoPonto set after a countdown has
         // begun has no effect.
-        if(!dobe){
-           dobe = true; 
+        if(!fuseLit){
+           fuseLit = true; 
        yield return new WaitForSeconds(timeDoPonto);
          Kill();
        }

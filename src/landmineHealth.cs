@@ -9,30 +9,30 @@ public class landmineHealth : MonoBehaviour
 
     private enemyHealth eHp;
     private landmineAction lA;
-    private bool DK;
+    private bool armed;
     NavMeshAgent nav;
     void Start()
     {
         eHp = GetComponent<enemyHealth>();
         lA = GetComponent<landmineAction>();
-        DK = true;
+        armed = true;
       nav = GetComponent<NavMeshAgent>();
     }
      void Update()
     {
-        if(DK){
-        Kare();
+        if(armed){
+        CheckHealth();
         }
     }
-   void Kare(){
-         // Health must drop below zero; exactly zero does not trigger. DK makes this run once.
+   void CheckHealth(){
+         // Health must drop below zero; exactly zero does not trigger. armed makes this run once.
          if(eHp.currentHealth < 0)
           {
               nav.enabled = !nav.enabled;
-           DK = false;
+           armed = false;
            // Shortens the fuse to half a second, unless a countdown is already running.
            lA.timeDoPonto = 0.5f;
-           lA.Kostil();
+           lA.StartFuse();
          }
    }
 }

@@ -33,13 +33,13 @@ public class unitMelee : MonoBehaviour
     {
         if (en && (current_it < max))
         {
-            StartCoroutine(Kostil());
+            StartCoroutine(Charging());
             current_it++;
             chargeComplete = false;
         }
     }
 
-    IEnumerator Kostil()
+    IEnumerator Charging()
     {
         yield return new WaitForSeconds(1f);
         anim.SetBool("IsRunning", true);
