@@ -7,12 +7,12 @@ public class HP : MonoBehaviour
     public int startingHealth = 100;
     public int currentHealth;
 
-    BoxCollider capsuleCollider;
+    BoxCollider boxCollider;
     public bool isDead = false;
 
     void Start()
     {
-        capsuleCollider = GetComponent<BoxCollider>();
+        boxCollider = GetComponent<BoxCollider>();
         currentHealth = startingHealth;
     }
 

@@ -8,18 +8,18 @@ public class TRIGGERkostil : MonoBehaviour {
 		
 
 		if(other.gameObject.tag == "Unit"){
-			unitMelee uW3 = other.gameObject.GetComponent<unitMelee>();
-			uW3.en = true;
-			unitWalk uW2 = other.gameObject.GetComponent<unitWalk>();
-			uW2.en = false;
+			unitMelee uMelee = other.gameObject.GetComponent<unitMelee>();
+			uMelee.en = true;
+			unitWalk uWalk = other.gameObject.GetComponent<unitWalk>();
+			uWalk.en = false;
 		}
 
 
 		if (other.gameObject.tag == "Player") {
-			commanderWalk cShoot = other.gameObject.GetComponent<commanderWalk> ();
-			cShoot.en = false;
-			unitMelee cMellee = other.gameObject.GetComponent<unitMelee>();
-			cMellee.en = true;
+			commanderWalk cWalk = other.gameObject.GetComponent<commanderWalk> ();
+			cWalk.en = false;
+			unitMelee cMelee = other.gameObject.GetComponent<unitMelee>();
+			cMelee.en = true;
 		} 
 	}
 }

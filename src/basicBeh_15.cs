@@ -5,7 +5,7 @@ using UnityEngine;
 public class basicBeh_15 : MonoBehaviour
 {
     private unitWalk uW;
-    private enemyShoot eH;
+    private enemyShoot eS;
     /// <summary>
     /// Defaults to false and must be set true for the trigger to act.
     /// </summary>
@@ -14,7 +14,7 @@ public class basicBeh_15 : MonoBehaviour
     void Start()
     {
         uW = GetComponent<unitWalk>();
-        eH = GetComponent<enemyShoot>();
+        eS = GetComponent<enemyShoot>();
     }
 
     void OnTriggerEnter(Collider other) 
@@ -34,12 +34,12 @@ public class basicBeh_15 : MonoBehaviour
        yield return new WaitForSeconds(1);
         uW.Walking();
        yield return new WaitForSeconds(9);
-       eH.Shooting();
+       eS.Shooting();
        yield return new WaitForSeconds(7);
-       eH.Shooting();
+       eS.Shooting();
        yield return new WaitForSeconds(7);
-       eH.Shooting();
+       eS.Shooting();
        yield return new WaitForSeconds(7);
-       eH.Shooting();
+       eS.Shooting();
     }
 }

@@ -54,8 +54,8 @@ public class bombPopupEr : MonoBehaviour
          StartCoroutine(Camera.main.GetComponent<cameraShake>().Shake(shakeDuration, magnitudeLevel));
      // Each object in range takes dmg through the health it carries: enemyHealth, else unitHealth.
      foreach(GameObject i in ObjectsInRange){
-           enemyHealth unit = i.GetComponent<enemyHealth>();
-           if(unit != null) unit.TakeDamage(dmg);
+           enemyHealth enemy = i.GetComponent<enemyHealth>();
+           if(enemy != null) enemy.TakeDamage(dmg);
            else i.GetComponent<unitHealth>().TakeDamage(dmg);
         }
         

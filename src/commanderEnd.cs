@@ -19,12 +19,12 @@ public class commanderEnd : MonoBehaviour {
 		if (uHeal.currentHealth <= 0) {
 			Vector3 thisPoint = transform.position;
 			nav.SetDestination (thisPoint);
-			commanderWalk cW1 = GetComponent<commanderWalk>();
-			cW1.en = false;
-			commanderShoot cW2 = GetComponent<commanderShoot>();
-			cW2.en = false;
-			unitMelee cW3 = GetComponent<unitMelee>();
-			cW3.en = false;
+			commanderWalk cWalk = GetComponent<commanderWalk>();
+			cWalk.en = false;
+			commanderShoot cShoot = GetComponent<commanderShoot>();
+			cShoot.en = false;
+			unitMelee uMelee = GetComponent<unitMelee>();
+			uMelee.en = false;
 		}
 	}
 }

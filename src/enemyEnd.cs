@@ -28,12 +28,12 @@ public class enemyEnd : MonoBehaviour {
 			esAu.volume = 0;
 			Vector3 thisPoint = transform.position;
 			nav.SetDestination (thisPoint);
-			unitWalk cW1 = GetComponent<unitWalk>();
-			cW1.en = false;
-			enemyShoot cW2 = GetComponent<enemyShoot>();
-			cW2.en = false;
-			unitMelee cW3 = GetComponent<unitMelee>();
-			cW3.en = false;
+			unitWalk uWalk = GetComponent<unitWalk>();
+			uWalk.en = false;
+			enemyShoot eShoot = GetComponent<enemyShoot>();
+			eShoot.en = false;
+			unitMelee uMelee = GetComponent<unitMelee>();
+			uMelee.en = false;
 			ps.enableEmission = false;
 			if (ones == true) {
 				ones = false;

@@ -76,8 +76,8 @@ public class hiddenMine_popup : MonoBehaviour
          capsula.enabled = false;
          gameObject.layer = 2;
         gameObject.tag = "Dead";
-         unitWalk uS = GetComponent<unitWalk>();
-        uS.en = false;
+         unitWalk uW = GetComponent<unitWalk>();
+        uW.en = false;
         enemyShoot eS = GetComponent<enemyShoot>();
         eS.en = false;
 

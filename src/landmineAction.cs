@@ -71,8 +71,8 @@ public class landmineAction : MonoBehaviour
          Audio.clip = explosionClip;
         Audio.Play();
         // Walking and shooting are stopped through their en flags.
-        unitWalk uS = GetComponent<unitWalk>();
-        uS.en = false;
+        unitWalk uW = GetComponent<unitWalk>();
+        uW.en = false;
         enemyShoot eS = GetComponent<enemyShoot>();
         eS.en = false;
         MeR.enabled = !MeR.enabled;

@@ -10,22 +10,22 @@ public class trigerNando : MonoBehaviour {
 	void OnTriggerEnter (Collider other){
 		
 		if (other.gameObject.tag == "Player") {
-			commanderShoot cWalk = other.gameObject.GetComponent<commanderShoot> ();
-			cWalk.en = true;
-			commanderWalk cShoot = other.gameObject.GetComponent<commanderWalk> ();
-			cShoot.en = false;
-			unitMelee cMellee = other.gameObject.GetComponent<unitMelee>();
-			cMellee.en = false;
+			commanderShoot cShoot = other.gameObject.GetComponent<commanderShoot> ();
+			cShoot.en = true;
+			commanderWalk cWalk = other.gameObject.GetComponent<commanderWalk> ();
+			cWalk.en = false;
+			unitMelee cMelee = other.gameObject.GetComponent<unitMelee>();
+			cMelee.en = false;
 			StartCoroutine (Waiter ());
 		} 
 
 		if(other.gameObject.tag == "Unit"){
-			unitShoot uW1 = other.gameObject.GetComponent<unitShoot>();
-			uW1.en = true;
-			unitWalk uW2 = other.gameObject.GetComponent<unitWalk>();
-			uW2.en = false;
-			unitMelee uW3 = other.gameObject.GetComponent<unitMelee>();
-			uW3.en = false;
+			unitShoot uShoot = other.gameObject.GetComponent<unitShoot>();
+			uShoot.en = true;
+			unitWalk uWalk = other.gameObject.GetComponent<unitWalk>();
+			uWalk.en = false;
+			unitMelee uMelee = other.gameObject.GetComponent<unitMelee>();
+			uMelee.en = false;
 		}
 	}
 
