@@ -41,9 +41,9 @@ public class ACTIVATOR : MonoBehaviour
          Destroy(bomb);
          en=false;
              foreach(GameObject i in ObjectsInRange){
-           int druh = 300;
+           int dmg = 300;
             unitHealth unit = i.GetComponent<unitHealth>();
-           unit.TakeDamage(druh);
+           unit.TakeDamage(dmg);
         }
    }
 }

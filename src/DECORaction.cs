@@ -12,17 +12,17 @@ public class DECORaction : MonoBehaviour
     bool enact = true;
     public GameObject[] decs;
     List<GameObject> ObjectsInRange = new List<GameObject>();
-    bool ben;
+    bool cratersPending;
     public GameObject[] crters;
     public ParticleSystem[] particl;
-    Coroutine one, two;
+    Coroutine unitWaiter, enemyWaiter;
 
     /// <summary>
-    /// ben defaults to false, so craters only appear if this runs first.
+    /// cratersPending defaults to false, so craters only appear if this runs first.
     /// </summary>
     void Start(){
     enact=true;
-    ben = true;
+    cratersPending = true;
     }
     void OnTriggerEnter(Collider other) 
     {
@@ -32,43 +32,43 @@ public class DECORaction : MonoBehaviour
         if(other.tag == "Unit" && enact)
         {
            ObjectsInRange.Add (other.gameObject);
-           if(one == null) one = StartCoroutine(OneWaiter());
+           if(unitWaiter == null) unitWaiter = StartCoroutine(UnitWaiter());
         }
           if(other.tag == "Enemy" && enact)
         {
            ObjectsInRange.Add (other.gameObject);
-           if(two == null) two = StartCoroutine(TwoWaiter());
+           if(enemyWaiter == null) enemyWaiter = StartCoroutine(EnemyWaiter());
         }
     }
-    IEnumerator OneWaiter(){
+    IEnumerator UnitWaiter(){
      yield return new WaitForSeconds(1);
-     One();
+     HitUnits();
      Kick();
      enact = false;
     }
-     IEnumerator TwoWaiter(){
+     IEnumerator EnemyWaiter(){
      yield return new WaitForSeconds(1);
-     Two();
+     HitEnemies();
      Kick();
      enact = false;
     }
-    void One() {
+    void HitUnits() {
         
-        // Nothing leaves the list, so every object that ever entered takes 300 damage. One hits
-        // those with unitHealth, Two those with enemyHealth.
+        // Nothing leaves the list, so every object that ever entered takes 300 damage. HitUnits
+        // hits those with unitHealth, HitEnemies those with enemyHealth.
         foreach(GameObject i in ObjectsInRange){
-           int druh = 300;
+           int dmg = 300;
             unitHealth unit = i.GetComponent<unitHealth>();
-           if(unit != null) unit.TakeDamage(druh);
+           if(unit != null) unit.TakeDamage(dmg);
         }
         
     }
-     void Two() {
+     void HitEnemies() {
         
         foreach(GameObject i in ObjectsInRange){
-           int druh = 300;
-            enemyHealth unit = i.GetComponent<enemyHealth>();
-           if(unit != null) unit.TakeDamage(druh);
+           int dmg = 300;
+            enemyHealth enemy = i.GetComponent<enemyHealth>();
+           if(enemy != null) enemy.TakeDamage(dmg);
         }
         
     }
@@ -80,12 +80,12 @@ public class DECORaction : MonoBehaviour
 
             Destroy(el);
         }
-        // ben stops a later blast from toggling the craters back off.
-        if(ben){
-        ben = false;
+        // cratersPending stops a later blast from toggling the craters back off.
+        if(cratersPending){
+        cratersPending = false;
             foreach(GameObject crt in crters){
-        var old1 = crt.GetComponent<MeshRenderer>();
-        old1.enabled = !old1.enabled;
+        var mesh = crt.GetComponent<MeshRenderer>();
+        mesh.enabled = !mesh.enabled;
             }
         
         }
