@@ -11,12 +11,12 @@ public class camSwitch : MonoBehaviour {
 	/// </summary>
 	private void OnTriggerEnter(Collider other){
 		if (other.tag == "Player") {
-			StartCoroutine (Fideri());
+			StartCoroutine (SwitchCameras());
 			ge.SetActive (false);
 		}
 	}
 
-	IEnumerator Fideri(){
+	IEnumerator SwitchCameras(){
 		yield return new WaitForSeconds (3.5f);
 		camOne.SetActive (false);
 		camTwo.SetActive (true);

@@ -23,7 +23,7 @@ public class commanderOnly : MonoBehaviour {
 	void Update () {
 		if (oneshot && uHP.currentHealth <= 0) {
 			oneshot = false;
-			StartCoroutine (RestartCurrentLevel ());
+			StartCoroutine (ShowDeathMenu ());
 		}
 	}
 
@@ -31,7 +31,7 @@ public class commanderOnly : MonoBehaviour {
 	/// After a three second delay this toggles the listener, shows dM and freezes time; the scene
 	/// is not reloaded.
 	/// </summary>
-	IEnumerator RestartCurrentLevel(){
+	IEnumerator ShowDeathMenu(){
 		yield return new WaitForSeconds (3f);
 		aUX.enabled = !aUX.enabled;
 		dM.SetActive (true);

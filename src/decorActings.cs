@@ -8,12 +8,12 @@ public class decorActings : MonoBehaviour {
 
 	void Awake () {
 		anim = GetComponent<Animator>();
-		StartCoroutine (Akin ());
+		StartCoroutine (ShootingLoop ());
 	}
 	/// <summary>
 	/// Loops forever with a shooting animation every 20 seconds, for two seconds each time.
 	/// </summary>
-	IEnumerator Akin(){
+	IEnumerator ShootingLoop(){
 		while (true) {
 			yield return new WaitForSeconds (20f);
 			anim.SetBool("IsShooting", true);

@@ -27,22 +27,22 @@ public class enemyBeh12 : MonoBehaviour
     void Roll(){
         int rand = Random.Range(0,2);
         print(rand);
-        // Both branches start the same Walker schedule.
+        // Both branches start the same Waiter schedule.
         switch(rand)
         {
             case 0:
-                StartCoroutine(Walker());
+                StartCoroutine(Waiter());
             break;
             
               case 1:
-                StartCoroutine(Walker());
+                StartCoroutine(Waiter());
           break;
         }
     }
 /// <summary>
 /// Three volleys, at 1, 9 and 17 seconds after the trigger.
 /// </summary>
-IEnumerator Walker(){
+IEnumerator Waiter(){
         yield return new WaitForSeconds(1);
         eShoot.Shooting();
         yield return new WaitForSeconds(8);

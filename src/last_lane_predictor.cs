@@ -8,14 +8,14 @@ public class last_lane_predictor : MonoBehaviour
     // Start is called before the first frame update
     void Start() 
     {
-        Chekker();
+        Check();
     }
 
     /// <summary>
     /// Runs once, at Start. If the commander's en is true then, the listed enemies stop shooting
     /// and the listed objects activate. Later changes to en are not seen.
     /// </summary>
-    void Chekker()
+    void Check()
     {
         commanderShoot cS = commander.GetComponent<commanderShoot>();
         if(cS.en){

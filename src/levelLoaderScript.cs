@@ -14,14 +14,14 @@ public class levelLoaderScript : MonoBehaviour {
 	void OnTriggerEnter (Collider other){
 		if (other.tag == "Unit" && oneshot == true) {
 			oneshot = false;
-			StartCoroutine (RestartCurrentLevel());
+			StartCoroutine (ShowEndScreen());
 		}
 	}
 
 	/// <summary>
-	/// Despite the name, this pauses time and shows UI after two seconds; it does not reload.
+	/// Pauses time and shows UI after two seconds; it does not reload.
 	/// </summary>
-	IEnumerator RestartCurrentLevel(){
+	IEnumerator ShowEndScreen(){
 		yield return new WaitForSeconds (2f);
 		Time.timeScale = 0f;
 		UI.gameObject.SetActive (true);

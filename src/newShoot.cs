@@ -21,7 +21,7 @@ public class newShoot : MonoBehaviour {
 	void Update () {
 		if(Input.GetKeyDown(KeyCode.Space) && allowed == true){
 			allowed = false;
-			anCon ();
+			PlayAnimations ();
 			StartCoroutine (Waiter());
 			Debug.Log ("Shoot");
 		}
@@ -45,7 +45,7 @@ public class newShoot : MonoBehaviour {
 		}
 	}
 
-	void anCon(){
+	void PlayAnimations(){
 		// Every entry in units must carry an individualAnimator, or GetComponent returns null
 		// here.
 		foreach (GameObject go in units) {

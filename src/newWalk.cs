@@ -19,7 +19,7 @@ public class newWalk : MonoBehaviour {
 	void Update () {
 		if(Input.GetKeyDown(KeyCode.T) && allowed == true){
 			allowed = false;
-			anCon ();
+			PlayAnimations ();
 			StartCoroutine (Acting());
 			Debug.Log ("Shoot");
 		}
@@ -32,7 +32,7 @@ public class newWalk : MonoBehaviour {
 		}
 	}
 
-	void anCon(){
+	void PlayAnimations(){
 		foreach (GameObject go in units) {
 			StartCoroutine(go.GetComponent<individualAnimator>().movePlay());
 		}

@@ -9,17 +9,17 @@ public class popupContorl : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Five seconds after PressNe this object's renderer is toggled, and five seconds later pin
-	/// toggles another one.
+	/// Five seconds after PressNe this object's renderer is toggled, and five seconds later
+	/// ToggleChild toggles its child's.
 	/// </summary>
 	IEnumerator Waiter(){
 		yield return new WaitForSeconds (5f);
 		MeshRenderer meRen = GetComponent<MeshRenderer>();
 		meRen.enabled = !meRen.enabled;	
-		StartCoroutine (pin());
+		StartCoroutine (ToggleChild());
 	}
 
-	IEnumerator pin(){
+	IEnumerator ToggleChild(){
 		yield return new WaitForSeconds (5f);
 		// Searched from the first child, as GetComponentInChildren would find this object's own first.
 		MeshRenderer mRen = transform.GetChild(0).GetComponentInChildren<MeshRenderer>();

@@ -18,7 +18,7 @@ public class whilePlay : MonoBehaviour
             counter = true;
             if (loop != null)
                 StopCoroutine(loop);
-            loop = KT();
+            loop = Replay();
             StartCoroutine(loop);
         }
     }
@@ -35,7 +35,7 @@ public class whilePlay : MonoBehaviour
     /// Replays Clip every 5s while the player stays in the trigger; leaving stops it after the
     /// current wait.
     /// </summary>
-    IEnumerator KT()
+    IEnumerator Replay()
     {
         while (counter)
         {
