@@ -5,7 +5,7 @@ using UnityEngine;
 public class baileDeFavela : MonoBehaviour {
 
 	public float timer;
-	private bool allowed, kostil;
+	private bool allowed, promptsStarted;
 	public GameObject commnder;
 	public AudioClip aClip, wClip, sClip, dClip;
 	public AudioClip walk1, walk2;
@@ -22,9 +22,9 @@ public class baileDeFavela : MonoBehaviour {
 
 		timer += Time.deltaTime;
 
-		// kostil makes the prompt coroutine start only once, after the first three seconds.
-		if (timer > 3f && kostil == false){
-			kostil = true;
+		// promptsStarted makes the prompt coroutine start only once, after the first three seconds.
+		if (timer > 3f && promptsStarted == false){
+			promptsStarted = true;
 			StartCoroutine(Musical());
 		}
 

@@ -8,12 +8,12 @@ public class enemyBeh12 : MonoBehaviour
 {
     enemyShoot eShoot;
    unitWalk uWalk;
-     bool keaf = true;
+     bool oneshot = true;
     void OnTriggerEnter(Collider other){
     
-     // keaf makes only the first Unit contact start the schedule.
-     if(other.tag == "Unit" && keaf){
-             keaf=false;
+     // oneshot makes only the first Unit contact start the schedule.
+     if(other.tag == "Unit" && oneshot){
+             oneshot=false;
         Roll();
      }
  

@@ -7,7 +7,7 @@ public class enemyBeh_13 : MonoBehaviour
     unitWalk uWalk;
     enemyShoot eShoot;
     public int wiat = 2;
-     bool enitiate = true;
+     bool oneshot = true;
     // Start is called before the first frame update
     void Start()
     {
@@ -20,15 +20,15 @@ public class enemyBeh_13 : MonoBehaviour
       
        // Only the first Unit contact counts. The object then turns hostile with the Enemy tag and
        // layer 9.
-       if(other.tag == "Unit" && enitiate)
+       if(other.tag == "Unit" && oneshot)
        {
        
          gameObject.tag = "Enemy";
          gameObject.layer = 9;
 
-        enitiate = false;
-        int randomia = Random.Range(0,2);
-        switch(randomia)
+        oneshot = false;
+        int rand = Random.Range(0,2);
+        switch(rand)
         {
             case 0:
                 StartCoroutine(Waiter1());

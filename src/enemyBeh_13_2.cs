@@ -10,7 +10,7 @@ public class enemyBeh_13_2 : MonoBehaviour
     unitWalk uWalk;
     enemyShoot eShoot;
      public int wiat = 2;
-     bool enitiate = true;
+     bool oneshot = true;
     // Start is called before the first frame update
     void Start()
     {
@@ -21,14 +21,14 @@ public class enemyBeh_13_2 : MonoBehaviour
     {
        // Only the first Unit contact counts. The object turns hostile with the Enemy tag and layer
        // 9.
-       if(other.tag == "Unit" && enitiate)
+       if(other.tag == "Unit" && oneshot)
        {
             
-            enitiate = false;
+            oneshot = false;
          gameObject.tag = "Enemy";
          gameObject.layer = 9;
-        int randomia = Random.Range(0,2);
-        switch(randomia)
+        int rand = Random.Range(0,2);
+        switch(rand)
         {
             case 0:
                 StartCoroutine(Waiter1());

@@ -8,7 +8,7 @@ public class enemyEnd : MonoBehaviour {
 	private ParticleSystem ps;
 	private Rigidbody rg;
 	private float timer;
-	private bool ones = true;
+	private bool oneshot = true;
 
 	void Start () {
 		uHeal = GetComponent<enemyHealth>();
@@ -35,8 +35,8 @@ public class enemyEnd : MonoBehaviour {
 			unitMelee uMelee = GetComponent<unitMelee>();
 			uMelee.en = false;
 			ps.enableEmission = false;
-			if (ones == true) {
-				ones = false;
+			if (oneshot == true) {
+				oneshot = false;
 				// A zero radius and height keep other agents from being pushed by the dead body.
 				nav.radius = 0f;
 				nav.height = 0;

@@ -6,7 +6,7 @@ public class whilePlay : MonoBehaviour
 {
     public AudioClip Clip;
     public AudioSource Audio;
-    private bool counter;
+    private bool inside;
     public float maxTime;
     private IEnumerator loop;
 
@@ -15,7 +15,7 @@ public class whilePlay : MonoBehaviour
         if (other.tag == "Player")
         {
             // Re-entering stops the old loop, so only one replays the clip.
-            counter = true;
+            inside = true;
             if (loop != null)
                 StopCoroutine(loop);
             loop = Replay();
@@ -27,7 +27,7 @@ public class whilePlay : MonoBehaviour
     {
         if (other.tag == "Player")
         {
-            counter = false;
+            inside = false;
         }
     }
 
@@ -37,7 +37,7 @@ public class whilePlay : MonoBehaviour
     /// </summary>
     IEnumerator Replay()
     {
-        while (counter)
+        while (inside)
         {
             Audio.clip = Clip;
             Audio.Play();
