@@ -24,7 +24,7 @@ public class levelLoaderScript : MonoBehaviour {
 	IEnumerator ShowEndScreen(){
 		yield return new WaitForSeconds (2f);
 		Time.timeScale = 0f;
-		UI.gameObject.SetActive (true);
+		UI.SetActive (true);
 	}
 
 }

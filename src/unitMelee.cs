@@ -43,7 +43,7 @@ public class unitMelee : MonoBehaviour
     {
         yield return new WaitForSeconds(1f);
         anim.SetBool("IsRunning", true);
-        Audio.volume = 3f / 125f;
+        Audio.volume = 0.024f;
         Audio.clip = shotClip;
         Audio.Play();
         // With multiplyBy 6 the target is six units straight ahead of the facing.

@@ -34,13 +34,13 @@ public class unitWalk : MonoBehaviour
     /// </summary>
     IEnumerator Acting()
     {
-        Audio.volume = 3f / 125f;
+        Audio.volume = 0.024f;
         yield return new WaitForSeconds(2f);
-        nav.speed = 5f / 8f;
+        nav.speed = 0.625f;
         Audio.clip = walkClip;
         Audio.Play();
         anim.SetBool("IsWalking", true);
-        var runTo = gameObject.transform.position + gameObject.transform.forward * multiplyBy;
+        var runTo = transform.position + transform.forward * multiplyBy;
         NavMeshHit hit;
         // The sampled hit is unused; the raw forward point is the destination.
         NavMesh.SamplePosition(runTo, out hit, multiplyBy, NavMesh.GetNavMeshLayerFromName("Walkable"));
