@@ -4,12 +4,12 @@ using UnityEngine;
 
 public class scriptus : MonoBehaviour
 {
-    enemyShoot eSE;
+    enemyShoot eS;
     public float delay;
     // Start is called before the first frame update
     void Start()
     {
-        eSE = GetComponent<enemyShoot>();
+        eS = GetComponent<enemyShoot>();
         StartCoroutine(Waiter());
     }
 
@@ -19,14 +19,14 @@ public class scriptus : MonoBehaviour
     /// </summary>
     IEnumerator Waiter(){
         yield return new WaitForSeconds(delay);
-        eSE.Shooting();
+        eS.Shooting();
         yield return new WaitForSeconds(6);
-        eSE.Shooting();
+        eS.Shooting();
         yield return new WaitForSeconds(6);
-        eSE.Shooting();
+        eS.Shooting();
         yield return new WaitForSeconds(6);
-        eSE.Shooting();
+        eS.Shooting();
         yield return new WaitForSeconds(6);
-        eSE.Shooting();
+        eS.Shooting();
     }
 }
